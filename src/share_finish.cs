@@ -1,0 +1,112 @@
+using UnityEngine;
+using UnityEngine.UI;
+
+/// <summary>
+/// Posts a finished-level message to Facebook, or asks to log in first; fires only if released on
+/// the button.
+/// </summary>
+public class share_finish : MonoBehaviour {
+	
+	string valid = "pasok";
+	
+	string num;
+	
+	int numero;
+	
+	AudioSource son;
+	
+	void Start() {
+
+	}
+
+	void Update() {
+
+	}
+	
+	
+	void OnMouseDown() {
+		if (PlayerPrefs.GetInt("audio") == 1)
+		{
+			son = GameObject.Find("Audio2").GetComponent<AudioSource>();
+			son.clip = (GameObject.Find("Audio2").GetComponent("sound2") as sound2).soundbouton;
+			son.Play();
+		}
+		
+		GetComponent<SpriteRenderer>().sprite = Resources.Load("Background/Credits/Fb_on_credits", typeof(Sprite)) as Sprite;
+		
+		GameObject.Find("Fb_off_text").GetComponent<Text>().color = new Color(0.2588235f, 0.372549f, 0.6117647f);
+		
+		
+		
+		valid = "ok";
+	
+	}
+	
+	void OnMouseUp() {
+		
+		GetComponent<SpriteRenderer>().sprite = Resources.Load("Background/Credits/Fb_off_credits", typeof(Sprite)) as Sprite;
+		
+		GameObject.Find("Fb_off_text").GetComponent<Text>().color = new Color(0.2784314f, 0.2784314f, 0.2784314f);
+		
+		if (valid == "ok")
+		{
+			// On recupere le numembre du niveau
+					
+			string name = Application.loadedLevelName;
+			this.num = "";
+			// Level number is every digit of the scene name concatenated, so "Level12" gives 12; a
+			// name with no digits makes int.Parse throw.
+			foreach (char c in name)
+			{
+				if (char.IsDigit(c))
+				{
+					this.num += c.ToString ();
+				}
+			}
+			
+			numero = int.Parse(num);
+			
+			
+			if (FB.IsLoggedIn) 
+			{
+				
+				string name3 = GameObject.Find("Global").GetComponent<Global>().ReadValue("share_share_titrefinish");
+				
+				string name4 = "";
+				// The category key saved under "menu_cat" selects the localized category name in
+				// the message.
+				string menu_cat = PlayerPrefs.GetString("menu_cat");
+				
+				string nomcategorie = GameObject.Find("Global").GetComponent<Global>().ReadValue("categorie_" + menu_cat);
+				name4 = Pre_intro.fbname + " " + GameObject.Find("Global").GetComponent<Global>().ReadValue("share_share_textefinish") + " " + numero + " " + GameObject.Find("Global").GetComponent<Global>().ReadValue("share_share_textefinish2") + " " + nomcategorie;
+				
+				string subject = name3;
+				FB.Feed(
+					"",
+					"https://play.google.com/store/apps/details?id=com.Cymelix.V3ck&hl=fr",
+					subject,
+					"V3CK",
+					name4,
+					"http://www.gamestudio.example/veck/images/icone.png",
+					"",
+					"",
+					"",
+					"",
+					null,
+					Pre_intro.ShareFinishCallback);
+				}
+				else {
+					// When not logged in, nothing is posted now; what follows login is left to the
+					// callback.
+					FB.Login("email,publish_actions", Pre_intro.LoginCallbackfinish);
+				}
+		}
+		
+	}
+	
+	void OnMouseExit() {
+		
+		valid = "pasok";
+	}
+	
+}
