@@ -54,14 +54,17 @@ public class share_finish : MonoBehaviour {
 					
 			string name = Application.loadedLevelName;
 			this.num = "";
-			// Level number is every digit of the scene name concatenated, so "Level12" gives 12; a
-			// name with no digits makes int.Parse throw.
+			// Digits of the scene name form the level number, but the character after a 'k' is
+			// skipped, as in level, Resultat and Change_level: "pack1Niveau3" gives 3. A name with
+			// no digits makes int.Parse throw.
+			bool pack = false;
 			foreach (char c in name)
 			{
-				if (char.IsDigit(c))
+				if (char.IsDigit(c) && !pack)
 				{
 					this.num += c.ToString ();
 				}
+				pack = c == 'k';
 			}
 			
 			numero = int.Parse(num);
