@@ -52,8 +52,8 @@ public class menu2 : MonoBehaviour
 				System.DateTime datetelecharge = System.DateTime.FromBinary(nombre_date_long);
 				datetelecharge=datetelecharge.AddDays(7);
 				System.TimeSpan difference = maintenant.Subtract(datetelecharge);
-				// Days is 0 or more exactly when now is at or past download date plus seven days.
-				if (difference.Days>=0)
+				// TotalDays is 0 or more exactly when now is at or past download date plus seven days.
+				if (difference.TotalDays>=0)
 				{
 					StartCoroutine(GameObject.Find("Global").GetComponent<HSController>().GetScores(nom_cat));
 				}
