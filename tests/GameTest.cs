@@ -1,5 +1,7 @@
 using System;
+using System.Globalization;
 using System.IO;
+using System.Linq;
 using System.Reflection;
 using Scores;
 using UnityEngine;
@@ -27,6 +29,7 @@ public abstract class GameTest : IDisposable
 		Pre_intro.fbname = null;
 		typeof(FB).GetProperty("IsLoggedIn").SetValue(null, false);
 		typeof(ads).GetField("time", BindingFlags.Static | BindingFlags.NonPublic).SetValue(null, 0f);
+		CultureInfo.CurrentCulture = CultureInfo.CurrentUICulture = new CultureInfo("en-US");
 		Engine.Out = output;
 		Server = Scenes.Boot(PrefsFile, ScoresFile);
 	}
@@ -50,6 +53,46 @@ public abstract class GameTest : IDisposable
 	}
 
 	protected static string TextOf(string name) => GameObject.Find(name).GetComponent<Text>().text;
+	protected static string Scene => Application.loadedLevelName;
+	protected static string Table(string key) => GameObject.Find("Global").GetComponent<Global>().ReadValue(key);
+	protected static Resultat Board => GameObject.Find("/Scripts/Resultat").GetComponent<Resultat>();
+	protected static string[] ChildNames(string name) => GameObject.Find(name).transform.Cast<Transform>().Select(t => t.name).ToArray();
+
+	/// <summary>Loads a scene as the game does, and starts it.</summary>
+	protected static void Load(string scene)
+	{
+		Application.LoadLevel(scene);
+		Engine.Frame();
+		Engine.Frame();
+	}
+
+	/// <summary>Menu1's play, the category's tile, then the grid's cell of that level.</summary>
+	protected void OpenLevel(string category, int number)
+	{
+		if (Scene != "Menu1") Load("Menu1");
+		Run("click Bouton_jouer_menu1", "click Categorie_" + category);
+		GameObject cell = GameObject.Find("Panel").GetComponentsInChildren<menu2_case>().Single(c => c.numero == number).gameObject;
+		Engine.Press(cell);
+		Engine.Release();
+		Assert.Equal(category + "Niveau" + number, Scene);
+	}
+
+	/// <summary>Draws every edge of the solution in its colour.</summary>
+	protected void Solve()
+	{
+		foreach (string[] entry in Board.resultat.Select(e => e.Split(',')))
+		{
+			lignevalid edge = GameObject.Find("Forme1/" + entry[0]).GetComponent<lignevalid>();
+			Run("click " + entry[1], "drag " + edge.origine.name + " " + edge.arrivee.name);
+		}
+	}
+
+	/// <summary>A time posted to the score server by HSController, as a win does.</summary>
+	protected static void PostScore(string level, int seconds)
+	{
+		HSController scores = GameObject.Find("Global").GetComponent<HSController>();
+		scores.StartCoroutine(scores.PostScores(level, seconds));
+	}
 
 	public void Dispose()
 	{

@@ -96,6 +96,10 @@ public static class Program
 
 	static string Off(bool enabled) => enabled ? "" : " (off)";
 
+	/// <summary>A script's public texts and lists of texts.</summary>
+	static string Fields(MonoBehaviour m) => string.Concat(m.GetType().GetFields().Where(f => !f.IsStatic)
+		.Select(f => f.GetValue(m) switch { string s => " " + f.Name + "=\"" + s + "\"", string[] a => " " + f.Name + "=[" + string.Join(" | ", a) + "]", _ => "" }));
+
 	static void Show(GameObject go)
 	{
 		Engine.Print(go.name + " at " + go.transform.position);
@@ -111,6 +115,7 @@ public static class Program
 				CanvasGroup g => "CanvasGroup alpha " + g.alpha,
 				RectTransform rt => "RectTransform size " + rt.sizeDelta + " scale " + rt.localScale,
 				Transform tr => "Transform scale " + tr.localScale,
+				MonoBehaviour m => c.GetType().Name + Off(m.enabled) + Fields(m),
 				Behaviour b => c.GetType().Name + Off(b.enabled),
 				_ => c.GetType().Name,
 			});
