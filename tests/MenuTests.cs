@@ -135,6 +135,8 @@ public class MenuTests : GameTest
 		Assert.Equal(new[] { "0.72", "USD", "1.22", "1.51", "2.22" }, new[] { "PrixStore3", "PrixStore3D", "PrixStore4", "PrixStore2", "PrixStorePack1" }.Select(TextOf));
 		Assert.Equal(Table("store1"), TextOf("Store1"));
 		Assert.Equal(Table("bulle_premiere_store"), TextOf("Bulle"));
+		Run("click Jaune_oxo_store");
+		Assert.Contains(TextOf("Bulle"), new[] { 1, 2, 3 }.Select(i => Table("bulle_jaune_store" + i)));
 		Assert.Contains("not paid", Run("click 10_hints"));
 		Assert.False(PlayerPrefs.HasKey("indice_par_jour"));
 
@@ -143,6 +145,8 @@ public class MenuTests : GameTest
 		Assert.Equal(0.2f, GameObject.Find("10_hints").GetComponent<CanvasGroup>().alpha);
 		Assert.Equal(10, PlayerPrefs.GetInt("indice_par_jour"));
 		Assert.Equal(1, PlayerPrefs.GetInt("ads"));
+		Run("click Retour", "click Bouton_menu2");
+		Assert.Null(GameObject.Find("Bulle"));
 
 		StoreInventory.GiveItem("44_levels", 1);
 		try
