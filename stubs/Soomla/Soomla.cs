@@ -39,7 +39,7 @@ namespace Soomla.Store
 
 	public class PurchasableVirtualItem
 	{
-		public string Name, Description, ItemId;
+		public string ItemId;
 		public PurchaseType PurchaseType;
 	}
 
@@ -50,8 +50,6 @@ namespace Soomla.Store
 	{
 		public LifetimeVG(string name, string description, string itemId, PurchaseType purchaseType)
 		{
-			Name = name;
-			Description = description;
 			ItemId = itemId;
 			PurchaseType = purchaseType;
 		}

@@ -174,7 +174,6 @@ namespace UnityEngine
 
 		static Vector3 Divide(Vector3 a, Vector3 b) => new Vector3(b.x == 0 ? 0 : a.x / b.x, b.y == 0 ? 0 : a.y / b.y, b.z == 0 ? 0 : a.z / b.z);
 
-		public int childCount => children.Count;
 		public Transform GetChild(int index) => children[index];
 
 		/// <summary>A child by name, or by a path of child names.</summary>

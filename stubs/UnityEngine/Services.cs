@@ -81,8 +81,15 @@ namespace UnityEngine
 		public static int GetInt(string key) => values.TryGetValue(key, out object v) && v is int i ? i : 0;
 		public static string GetString(string key) => values.TryGetValue(key, out object v) && v is string s ? s : "";
 		public static bool HasKey(string key) => values.ContainsKey(key);
-		public static void SetInt(string key, int value) { values[key] = value; Save(); }
-		public static void SetString(string key, string value) { values[key] = value; Save(); }
+		public static void SetInt(string key, int value) => Set(key, value);
+		public static void SetString(string key, string value) => Set(key, value);
+
+		static void Set(string key, object value)
+		{
+			if (values.TryGetValue(key, out object old) && old.Equals(value)) return;
+			values[key] = value;
+			Save();
+		}
 		public static void DeleteKey(string key) { if (values.Remove(key)) Save(); }
 	}
 
