@@ -12,10 +12,10 @@ using UnityEngine.UI;
 /// </summary>
 public static class Scenes
 {
-	public static readonly string[] Categories = { "facile", "noel", "pack1", "invite", "partage" };
-	public static readonly int[] Counts = { 3, 2, 44, 2, 2 };
+	static readonly string[] Categories = { "facile", "noel", "pack1", "invite", "partage" };
+	static readonly int[] Counts = { 3, 2, 44, 2, 2 };
 	/// <summary>The children of a level's Couleur, in order.</summary>
-	public static readonly string[] Colours = { "Orange", "Bleu", "Vert" };
+	static readonly string[] Colours = { "Orange", "Bleu", "Vert" };
 	static readonly string[] Oxo = { "Jaune", "Rouge", "Bleu", "Vert" };
 	/// <summary>HSController's secretKey, which the score server must share.</summary>
 	const string Secret = "YOUR_SECRET_KEY";
