@@ -30,7 +30,7 @@ public class CategoryTests : GameTest
 		Assert.Equal("Menu1.5", Scene);
 		Run("click Categorie_pack1");
 		Assert.Equal("Store", Scene);
-		PlayerPrefs.SetInt("pack1", 1);
+		Buy("44_levels");
 		Run("click Retour", "click Bouton_jouer_menu1", "click Categorie_pack1");
 		Assert.Equal("Menu2", Scene);
 		Assert.Equal("pack1", PlayerPrefs.GetString("menu_cat"));

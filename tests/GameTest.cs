@@ -3,7 +3,9 @@ using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Reflection;
+using System.Collections.Generic;
 using Scores;
+using Soomla.Store;
 using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
@@ -19,6 +21,7 @@ public abstract class GameTest : IDisposable
 {
 	readonly StringWriter output = new StringWriter();
 	readonly string folder = Directory.CreateTempSubdirectory("game").FullName;
+	readonly List<string> bought = new List<string>();
 	protected ScoreServer Server;
 
 	protected GameTest()
@@ -87,6 +90,17 @@ public abstract class GameTest : IDisposable
 		}
 	}
 
+	/// <summary>
+	/// A paid purchase, which only a test's own call to the billing stand-in can report; the store
+	/// keeps the prefs in step on the next frame. It is taken back when the test ends.
+	/// </summary>
+	protected void Buy(string itemId)
+	{
+		StoreInventory.GiveItem(itemId, 1);
+		bought.Add(itemId);
+		Engine.Frame();
+	}
+
 	/// <summary>A time posted to the score server by HSController, as a win does.</summary>
 	protected static void PostScore(string level, int seconds)
 	{
@@ -96,6 +110,7 @@ public abstract class GameTest : IDisposable
 
 	public void Dispose()
 	{
+		foreach (string itemId in bought) StoreInventory.GiveItem(itemId, -1);
 		Server.Dispose();
 		Engine.Out = Console.Out;
 		Directory.Delete(folder, true);

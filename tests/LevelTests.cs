@@ -155,10 +155,11 @@ public class LevelTests : GameTest
 		Assert.Null(GameObject.Find("Jaune_main_level"));
 		Solve();
 		Assert.False(PlayerPrefs.HasKey("facileNiveau1A2"));
-		PlayerPrefs.SetInt("indice_par_jour", 5);
+		Load("facileNiveau2");
+		Assert.Equal("0", TextOf("Canvas_hints/Text"));
 		PlayerPrefs.SetString("date", "1/1/2020");
 		Load("facileNiveau2");
-		Assert.Equal("5", TextOf("Canvas_hints/Text"));
+		Assert.Equal("1", TextOf("Canvas_hints/Text"));
 	}
 
 	[Fact]
@@ -210,7 +211,7 @@ public class LevelTests : GameTest
 		Run("wait 421");
 		Assert.Contains("ad: interstitial shown", Run("click Droite_level"));
 		Assert.DoesNotContain("ad:", Run("click Gauche_level"));
-		PlayerPrefs.SetInt("ads", 1);
+		Buy("5_hint");
 		Run("wait 421");
 		Assert.DoesNotContain("ad:", Run("click Gauche_level"));
 	}
@@ -243,7 +244,7 @@ public class LevelTests : GameTest
 	[Fact]
 	public void The_share_box_signs_in_then_posts_the_name_the_level_number_and_the_category()
 	{
-		PlayerPrefs.SetInt("pack1", 1);
+		Buy("44_levels");
 		OpenLevel("pack1", 3);
 		Solve();
 		string first = Run("click Fb_off(Clone)");

@@ -148,28 +148,20 @@ public class MenuTests : GameTest
 		Run("click Retour", "click Bouton_menu2");
 		Assert.Null(GameObject.Find("Bulle"));
 
-		StoreInventory.GiveItem("44_levels", 1);
-		try
-		{
-			Run("wait 0.1");
-			Assert.Equal(44, PlayerPrefs.GetInt("level_spe"));
-			Assert.True(PlayerPrefs.HasKey("pack1"));
-		}
-		finally
-		{
-			StoreInventory.GiveItem("44_levels", -1);
-		}
+		Buy("44_levels");
+		Assert.Equal(44, PlayerPrefs.GetInt("level_spe"));
+		Assert.True(PlayerPrefs.HasKey("pack1"));
 	}
 
 	[Fact]
 	public void Store_marks_the_offers_already_bought_when_it_opens()
 	{
-		PlayerPrefs.SetInt("indice_par_jour", 5);
+		Buy("5_hint");
 		Run("click Bouton_menu2");
 		Assert.Equal(new[] { 0.2f, 1f, 1f, 1f }, new[] { "5_hints", "10_hints", "lvl", "pack" }.Select(o => GameObject.Find(o).GetComponent<CanvasGroup>().alpha));
 		Assert.NotNull(GameObject.Find("5_hints/achat_effectue_store(Clone)"));
-		PlayerPrefs.SetInt("indice_par_jour", 10);
-		PlayerPrefs.SetInt("pack1", 1);
+		Buy("10_hints");
+		Buy("44_levels");
 		Run("click Retour", "click Bouton_menu2");
 		Assert.All(new[] { "5_hints", "10_hints", "lvl", "pack" }, o => Assert.False(GameObject.Find(o).GetComponent<Collider2D>().enabled));
 		Assert.Equal(0.2f, GameObject.Find("pack/GameObject/indices_10_store").GetComponent<SpriteRenderer>().color.a);
