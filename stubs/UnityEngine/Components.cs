@@ -93,7 +93,7 @@ namespace UnityEngine
 	public class Animation : Behaviour
 	{
 		public Dictionary<string, AnimationClip> clips = new Dictionary<string, AnimationClip>();
-		public string played;
+		[NonSerialized] public string played;
 
 		public void AddClip(AnimationClip clip, string newName) => clips[newName] = clip;
 		public bool Play(string animation) { played = animation; return true; }

@@ -53,7 +53,7 @@ namespace UnityEngine
 		/// </summary>
 		public static T Add<T>(GameObject go, T component) where T : Component
 		{
-			foreach (FieldInfo f in component.GetType().GetFields(BindingFlags.Instance | BindingFlags.Public))
+			foreach (FieldInfo f in component.GetType().GetFields(BindingFlags.Instance | BindingFlags.Public).Where(f => !f.IsDefined(typeof(NonSerializedAttribute))))
 				if (f.GetValue(component) == null && f.FieldType == typeof(string)) f.SetValue(component, "");
 				else if (f.GetValue(component) == null && f.FieldType.IsArray) f.SetValue(component, Array.CreateInstance(f.FieldType.GetElementType(), 0));
 			return go.Add(component);
