@@ -48,7 +48,7 @@ namespace UnityEngine
 		public static IReadOnlyDictionary<string, object> Prefs => PlayerPrefs.values;
 
 		/// <summary>
-		/// Attaches a component made by the host, its inspector fields already set. As the engine's
+		/// Attaches a component made by the host, its inspector fields already set, before the object is parented. As the engine's
 		/// serializer does, a public string field left null reads "" and a public array field an empty array.
 		/// </summary>
 		public static T Add<T>(GameObject go, T component) where T : Component

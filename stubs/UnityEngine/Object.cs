@@ -60,20 +60,13 @@ namespace UnityEngine
 			components.Add(c);
 		}
 
-		/// <summary>Adds a component; a RectTransform takes the place of the Transform.</summary>
+		/// <summary>Adds a component; a RectTransform takes the place of the new object's Transform.</summary>
 		internal T Add<T>(T c) where T : Component
 		{
-			if (c is RectTransform rect)
+			if (c is RectTransform)
 			{
-				Transform old = transform;
-				rect.go = this;
-				rect.CopyFrom(old);
-				rect.parentTransform = old.parentTransform;
-				rect.children.AddRange(old.children);
-				foreach (Transform child in rect.children) child.parentTransform = rect;
-				old.parentTransform?.children.Insert(old.parentTransform.children.IndexOf(old), rect);
-				old.parentTransform?.children.Remove(old);
-				components[0] = rect;
+				c.go = this;
+				components[0] = c;
 				return c;
 			}
 			Attach(c);
@@ -144,12 +137,6 @@ namespace UnityEngine
 		public Vector3 localPosition;
 		public Vector3 localScale = Vector3.one;
 
-		internal virtual void CopyFrom(Transform t)
-		{
-			localPosition = t.localPosition;
-			localScale = t.localScale;
-		}
-
 		public Vector3 position
 		{
 			get => parentTransform == null ? localPosition : parentTransform.position + Vector3.Scale(parentTransform.lossyScale, localPosition);
@@ -204,15 +191,5 @@ namespace UnityEngine
 
 		public Rect rect => new Rect(-sizeDelta.x / 2, -sizeDelta.y / 2, sizeDelta.x, sizeDelta.y);
 
-		internal override void CopyFrom(Transform t)
-		{
-			base.CopyFrom(t);
-			if (t is RectTransform r)
-			{
-				sizeDelta = r.sizeDelta;
-				offsetMin = r.offsetMin;
-				offsetMax = r.offsetMax;
-			}
-		}
 	}
 }
