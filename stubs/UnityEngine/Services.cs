@@ -90,6 +90,7 @@ namespace UnityEngine
 			values[key] = value;
 			Save();
 		}
+
 		public static void DeleteKey(string key) { if (values.Remove(key)) Save(); }
 	}
 
