@@ -1,8 +1,9 @@
 using UnityEngine;
 
 /// <summary>
-/// Callbacks of the social sign-in, invite and share: keeps the signed-in player's name and unlocks
-/// the "invite" and "partage" categories once their request or post has gone.
+/// Callbacks of the social sign-in, invite and share: keeps the signed-in player's name, goes on to
+/// the invite's request or the finished level's post after their sign-in, and unlocks the "invite"
+/// and "partage" categories once their request or post has gone.
 /// </summary>
 public class Pre_intro : MonoBehaviour {
 
@@ -19,11 +20,21 @@ public class Pre_intro : MonoBehaviour {
 	public static void LoginInviteCallback(FBResult result)
 	{
 		retenir_nom(result);
+		//connecte, on envoie l'invitation comme la tuile
+		if (result.Error == null)
+		{
+			FB.AppRequest("V3CK is fun! Try it!", null, null, null, null, string.Empty, string.Empty, InviteCallback);
+		}
 	}
 
 	public static void LoginCallbackfinish(FBResult result)
 	{
 		retenir_nom(result);
+		//connecte, la boite de partage du niveau poste
+		if (result.Error == null)
+		{
+			GameObject.Find("Fb_off(Clone)").GetComponent<share_finish>().partager();
+		}
 	}
 
 	static void retenir_nom(FBResult result)

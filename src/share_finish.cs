@@ -72,7 +72,20 @@ public class share_finish : MonoBehaviour {
 			
 			if (FB.IsLoggedIn) 
 			{
-				
+				partager();
+				}
+				else {
+					// When not logged in, the login's callback posts once signed in.
+					FB.Login("email,publish_actions", Pre_intro.LoginCallbackfinish);
+				}
+		}
+		
+	}
+	
+	/// <summary>
+	/// Posts the finished level, numero, with the signed-in player's name and the category's name.
+	/// </summary>
+	public void partager() {
 				string name3 = GameObject.Find("Global").GetComponent<Global>().ReadValue("share_share_titrefinish");
 				
 				string name4 = "";
@@ -97,14 +110,6 @@ public class share_finish : MonoBehaviour {
 					"",
 					null,
 					Pre_intro.ShareFinishCallback);
-				}
-				else {
-					// When not logged in, nothing is posted now; what follows login is left to the
-					// callback.
-					FB.Login("email,publish_actions", Pre_intro.LoginCallbackfinish);
-				}
-		}
-		
 	}
 	
 	void OnMouseExit() {

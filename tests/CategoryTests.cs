@@ -58,9 +58,9 @@ public class CategoryTests : GameTest
 	public void Invite_and_share_tiles_sign_in_then_send_and_unlock_their_category()
 	{
 		Run("click Bouton_jouer_menu1");
-		Assert.Contains("social: signed in as " + Environment.UserName, Run("click Categorie_invite"));
-		Assert.False(PlayerPrefs.HasKey("invite"));
-		Assert.Contains("social: app request", Run("click Categorie_invite"));
+		string invite = Run("click Categorie_invite");
+		Assert.Contains("social: signed in as " + Environment.UserName, invite);
+		Assert.Contains("social: app request", invite);
 		Assert.True(PlayerPrefs.HasKey("invite"));
 		Assert.Contains("social: post \"" + Table("share_share_titre") + "\"", Run("click Categorie_partage"));
 		Assert.True(PlayerPrefs.HasKey("partage"));

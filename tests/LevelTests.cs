@@ -247,10 +247,9 @@ public class LevelTests : GameTest
 		Buy("44_levels");
 		OpenLevel("pack1", 3);
 		Solve();
-		string first = Run("click Fb_off(Clone)");
-		Assert.Contains("social: signed in as " + Environment.UserName, first);
-		Assert.DoesNotContain("social: post", first);
+		string share = Run("click Fb_off(Clone)");
+		Assert.Contains("social: signed in as " + Environment.UserName, share);
 		string message = Environment.UserName + " " + Table("share_share_textefinish") + " 3 " + Table("share_share_textefinish2") + " " + Table("categorie_pack1");
-		Assert.Contains("social: post \"" + Table("share_share_titrefinish") + "\": " + message, Run("click Fb_off(Clone)"));
+		Assert.Contains("social: post \"" + Table("share_share_titrefinish") + "\": " + message, share);
 	}
 }
