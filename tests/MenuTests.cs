@@ -140,12 +140,17 @@ public class MenuTests : GameTest
 		Assert.Contains("not paid", Run("click 10_hints"));
 		Assert.False(PlayerPrefs.HasKey("indice_par_jour"));
 
-		GameObject.Find("10_hints").GetComponent<store_achat>().onMarketPurchase(StoreInfo.GetPurchasableItemWithProductId("hints_id"), "", null);
+		Run("click 5_hints", "click 10_hints");
+		// The market's answer to a paid purchase, which only a test raises.
+		StoreEvents.OnMarketPurchase(StoreInfo.GetPurchasableItemWithProductId("hints_id"), "", null);
+		Assert.Single(ChildNames("10_hints"), n => n == "achat_effectue_store(Clone)");
 		Assert.False(GameObject.Find("5_hints").GetComponent<Collider2D>().enabled);
 		Assert.Equal(0.2f, GameObject.Find("10_hints").GetComponent<CanvasGroup>().alpha);
 		Assert.Equal(10, PlayerPrefs.GetInt("indice_par_jour"));
 		Assert.Equal(1, PlayerPrefs.GetInt("ads"));
-		Run("click Retour", "click Bouton_menu2");
+		Run("click Retour");
+		StoreEvents.OnMarketPurchase(StoreInfo.GetPurchasableItemWithProductId("hints_id"), "", null);
+		Run("click Bouton_menu2");
 		Assert.Null(GameObject.Find("Bulle"));
 
 		Buy("44_levels");

@@ -348,6 +348,7 @@ namespace UnityEngine
 			{
 				foreach (Transform t in go.transform.Descendants().Reverse())
 				{
+					foreach (MonoBehaviour b in t.gameObject.components.OfType<MonoBehaviour>().ToArray()) Call(b, "OnDestroy");
 					t.gameObject.destroyed = true;
 					foreach (Component c in t.gameObject.components) c.destroyed = true;
 					objects.Remove(t.gameObject);
@@ -357,6 +358,7 @@ namespace UnityEngine
 			}
 			else if (o is Component c && !(c is Transform))
 			{
+				if (c is MonoBehaviour m) Call(m, "OnDestroy");
 				c.destroyed = true;
 				c.gameObject.components.Remove(c);
 				if (c is MonoBehaviour b) behaviours.Remove(b);

@@ -91,6 +91,8 @@ public class store_achat : MonoBehaviour {
 	
 	void OnMouseDown(){
 		
+		// One purchase handler at a time: every button's handler does the same work.
+		foreach(GameObject bouton in new GameObject[]{achat_5, achat_10, achat_lvl, pack}) StoreEvents.OnMarketPurchase-=bouton.GetComponent<store_achat>().onMarketPurchase;
 		if(PlayerPrefs.GetInt("audio") == 1){
 			son = GameObject.Find("Audio2").GetComponent<AudioSource>();
 			son.clip = GameObject.Find("Audio2").GetComponent<sound2>().soundbouton;
@@ -139,6 +141,10 @@ public class store_achat : MonoBehaviour {
 				Debug.Log("SOOMLA/UNITY"+e.Message);
 			}
 		}
+	}
+	
+	void OnDestroy(){
+		StoreEvents.OnMarketPurchase-=onMarketPurchase;
 	}
 	
 	public void onMarketPurchase(PurchasableVirtualItem pvi, string payload, Dictionary<string, string> extra){
