@@ -168,8 +168,8 @@ public class instructions_fond : MonoBehaviour {
 
 			float ecran2 = Screen.height;
 
-			// sizeDelta is in the RectTransform's own units, whereas the anchor is in world units.
-			hauteur_max = new Vector3 (0, GameObject.Find("Instruction1_object").GetComponent<RectTransform>().sizeDelta.y, 0); 
+			// sizeDelta is in the RectTransform's own units; lossyScale turns it into world units, as the anchor is.
+			hauteur_max = new Vector3 (0, GameObject.Find("Instruction1_object").GetComponent<RectTransform>().sizeDelta.y * GameObject.Find("Instruction1_object").transform.lossyScale.y, 0); 
 			// The first block's top is one tenth down from the top of the screen, the second one
 			// quarter, e.g. 80 px and 200 px on 800 px.
 			Vector3 ancre2 = Camera.main.ScreenToWorldPoint (new Vector3 (0, ecran2-(ecran2/10 ), 1)); //point a gauche de la camera
@@ -179,7 +179,7 @@ public class instructions_fond : MonoBehaviour {
 
 			
 
-			hauteur_max = new Vector3 (0, GameObject.Find("Instruction2_object").GetComponent<RectTransform>().sizeDelta.y, 0); 
+			hauteur_max = new Vector3 (0, GameObject.Find("Instruction2_object").GetComponent<RectTransform>().sizeDelta.y * GameObject.Find("Instruction2_object").transform.lossyScale.y, 0); 
 			Vector3 ancre0 = Camera.main.ScreenToWorldPoint (new Vector3 (0, ecran2-(ecran2/4), 1)); //point a gauche de la camera
 
 			GameObject.Find("Instruction2_object").transform.position = new Vector3 (GameObject.Find("Instruction2_object").transform.position.x, ancre0.y- (hauteur_max.y / 2), GameObject.Find("Instruction2_object").transform.position.z);

@@ -91,6 +91,9 @@ public class MenuTests : GameTest
 		Assert.NotNull(GameObject.Find("Titre_en_instructions"));
 		Assert.NotNull(GameObject.Find("Background/jaune_doigt_instructions"));
 		Assert.Equal(Table("instructions6"), TextOf("Instructions6"));
+		Transform bloc = GameObject.Find("Instruction1_object").transform;
+		float haut = bloc.position.y + bloc.GetComponent<RectTransform>().sizeDelta.y * bloc.lossyScale.y / 2;
+		Assert.Equal(Camera.main.ScreenToWorldPoint(new Vector3(0, Screen.height * 0.9f, 1)).y, haut, 3);
 		Assert.False(GameObject.Find("jouer_instructions").GetComponent<Collider2D>().enabled);
 		Run("wait 4");
 		Assert.Equal("Instructions_figure2", GameObject.Find("Figure_instructions").GetComponent<Animation>().played);
