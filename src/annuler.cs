@@ -62,7 +62,8 @@ public class annuler : MonoBehaviour {
 			
 			GameObject gm_valid = GameObject.Find("/Background/Middleground/Scroll/Content/Foreground/Valid");
 			// Only the last child survives the loop, so this picks the most recently added line;
-			// with no children the previous values stay.
+			// with no children no entry is cleared.
+			name_dernier_trait = string.Empty;
 			foreach(Transform child in gm_valid.transform){
 				dernier_trait = child.gameObject;
 				name_dernier_trait = child.GetComponent<ligne>().axe;

@@ -128,14 +128,16 @@ public class LevelTests : GameTest
 		Run("click gomme", "click A1");
 		Assert.Equal(new[] { "", "", "" }, Board.resultatjoueur);
 		Assert.Empty(Lines("Valid"));
-		Run("click hints", "click A3");
-		Assert.Equal(new[] { "A3,Vert", "", "" }, Board.resultatjoueur);
+		Run("click hints", "click A2");
+		Assert.Equal(new[] { "A2,Bleu", "", "" }, Board.resultatjoueur);
 		Assert.Equal(new[] { "Ligne" }, Lines("Verrouille"));
-		Assert.NotNull(GameObject.Find("Foreground/icone_A3"));
+		Assert.NotNull(GameObject.Find("Foreground/icone_A2"));
 		Assert.Equal(0, PlayerPrefs.GetInt("indice"));
 		Assert.Equal("0", TextOf("Canvas_hints/Text"));
+		Run("click annuler");
+		Assert.Equal(new[] { "A2,Bleu", "", "" }, Board.resultatjoueur);
 		Run("drag S1 S2", "wait 5", "click Reset");
-		Assert.Equal(new[] { "A3,Vert", "", "" }, Board.resultatjoueur);
+		Assert.Equal(new[] { "A2,Bleu", "", "" }, Board.resultatjoueur);
 		Assert.Empty(Lines("Valid"));
 		Assert.Equal("00 : 00", TextOf("Text_temps"));
 	}
