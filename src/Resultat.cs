@@ -124,8 +124,8 @@ public class Resultat:MonoBehaviour{
 					aleatoire=UnityEngine.Random.Range(1,11);
 				}
 				j=aleatoire;
-				string gglmtdr = GameObject.Find("Global").GetComponent<Global>().ReadValue("bulle_jaune_finish"+j);
-				GameObject.Find("Jaune_main_level(Clone)/Object_text/Text").GetComponent<Text>().text=gglmtdr;
+				string bulle = GameObject.Find("Global").GetComponent<Global>().ReadValue("bulle_jaune_finish"+j);
+				GameObject.Find("Jaune_main_level(Clone)/Object_text/Text").GetComponent<Text>().text=bulle;
 				// The hint mascot reuses the level prefab, so its no-hints child is removed to
 				// show only the sentence.
 				Destroy(GameObject.Find("Jaune_main_level(Clone)/no_hints_level"));
@@ -166,8 +166,8 @@ public class Resultat:MonoBehaviour{
 				aleatoire=UnityEngine.Random.Range(1,4);
 			}
 			j=aleatoire;
-			string gglmtdr = GameObject.Find("Global").GetComponent<Global>().ReadValue("bulle_rouge_finish"+j);
-			GameObject.Find("Rouge_main_level(Clone)/Object_text/Text").GetComponent<Text>().text=gglmtdr;
+			string bulle = GameObject.Find("Global").GetComponent<Global>().ReadValue("bulle_rouge_finish"+j);
+			GameObject.Find("Rouge_main_level(Clone)/Object_text/Text").GetComponent<Text>().text=bulle;
 			Destroy(GameObject.Find("Rouge_main_level(Clone)/no_hints_level"));
 			GOoxo.transform.SetParent(GameObject.Find("Background").transform);
 			GOoxo.transform.localScale=new Vector3(1f,1f,1f);
@@ -204,8 +204,8 @@ public class Resultat:MonoBehaviour{
 					aleatoire=UnityEngine.Random.Range(1,4);
 				}
 				j=aleatoire;
-				string gglmtdr = GameObject.Find("Global").GetComponent<Global>().ReadValue("bulle_bleu_finish"+j);
-				GameObject.Find("Bleu_main_level(Clone)/Object_text/Text").GetComponent<Text>().text=gglmtdr;
+				string bulle = GameObject.Find("Global").GetComponent<Global>().ReadValue("bulle_bleu_finish"+j);
+				GameObject.Find("Bleu_main_level(Clone)/Object_text/Text").GetComponent<Text>().text=bulle;
 				Destroy(GameObject.Find("Bleu_main_level(Clone)/no_hints_level"));
 				GOoxo.transform.SetParent(GameObject.Find("Background").transform);
 				GOoxo.transform.localScale=new Vector3(1f,1f,1f);
@@ -242,8 +242,8 @@ public class Resultat:MonoBehaviour{
 					aleatoire=UnityEngine.Random.Range(1,4);
 				}
 				j=aleatoire;
-				string gglmtdr = GameObject.Find("Global").GetComponent<Global>().ReadValue("bulle_vert_finish"+j);
-				GameObject.Find("Vert_main_level(Clone)/Object_text/Text").GetComponent<Text>().text=gglmtdr;
+				string bulle = GameObject.Find("Global").GetComponent<Global>().ReadValue("bulle_vert_finish"+j);
+				GameObject.Find("Vert_main_level(Clone)/Object_text/Text").GetComponent<Text>().text=bulle;
 				Destroy(GameObject.Find("Vert_main_level(Clone)/no_hints_level"));
 				GOoxo.transform.SetParent(GameObject.Find("Background").transform);
 				GOoxo.transform.localScale=new Vector3(1f,1f,1f);
@@ -366,15 +366,15 @@ public class Resultat:MonoBehaviour{
 				// example, 125 is shown as "02 : 05", from floor(125/60)=2 and 125%60=5, each
 				// padded to two digits.
 				string moyenne_grade = PlayerPrefs.GetString(menu_cat+"Niveau"+numero+"_moyenne");
-				var cliin_moyenne = Mathf.Floor(float.Parse(moyenne_grade)/60).ToString("00");
-				var  secbzbr_moyenne = Mathf.Floor(float.Parse(moyenne_grade) % 60).ToString("00");
-				GameObject.Find("Text_temps_moyenne").GetComponent<Text>().text=moyenne+"  <color=#ffffffff>"+cliin_moyenne+" : "+secbzbr_moyenne+"</color>";
+				var minute_moyenne = Mathf.Floor(float.Parse(moyenne_grade)/60).ToString("00");
+				var  seconde_moyenne = Mathf.Floor(float.Parse(moyenne_grade) % 60).ToString("00");
+				GameObject.Find("Text_temps_moyenne").GetComponent<Text>().text=moyenne+"  <color=#ffffffff>"+minute_moyenne+" : "+seconde_moyenne+"</color>";
 				
 				string record = GameObject.Find("Global").GetComponent<Global>().ReadValue("final_record");
 				string record_grade = PlayerPrefs.GetString(menu_cat+"Niveau"+numero+"_record");
-				var cliin_record = Mathf.Floor(float.Parse(record_grade)/60).ToString("00");
-				var  secbzbr_record = Mathf.Floor(float.Parse(record_grade) % 60).ToString("00");
-				GameObject.Find("Text_temps_record").GetComponent<Text>().text=record+"  <color=#ffffffff>"+cliin_record+" : "+secbzbr_record+"</color>";
+				var minute_record = Mathf.Floor(float.Parse(record_grade)/60).ToString("00");
+				var  seconde_record = Mathf.Floor(float.Parse(record_grade) % 60).ToString("00");
+				GameObject.Find("Text_temps_record").GetComponent<Text>().text=record+"  <color=#ffffffff>"+minute_record+" : "+seconde_record+"</color>";
 			
 				//***************************************
 				//***** Trophées *****
@@ -831,8 +831,8 @@ public class Resultat:MonoBehaviour{
 					aleatoire=UnityEngine.Random.Range(1,23);
 				}
 				j=aleatoire;
-				string gglmtdr = GameObject.Find("Global").GetComponent<Global>().ReadValue("bulle_jaune_finish_good"+j);
-				GameObject.Find("Jaune_level_finish(Clone)/Object_text/Text").GetComponent<Text>().text=gglmtdr;
+				string bulle = GameObject.Find("Global").GetComponent<Global>().ReadValue("bulle_jaune_finish_good"+j);
+				GameObject.Find("Jaune_level_finish(Clone)/Object_text/Text").GetComponent<Text>().text=bulle;
 				GOoxo.transform.SetParent(GameObject.Find("Background").transform);
 				GOoxo.transform.localScale=new Vector3(1f,1f,1f);
 
@@ -872,8 +872,8 @@ if(oxo=="Rouge"){
 				aleatoire=UnityEngine.Random.Range(1,7);
 			}
 			j=aleatoire;
-			string gglmtdr = GameObject.Find("Global").GetComponent<Global>().ReadValue("bulle_rouge_finish_good"+j);
-			GameObject.Find("Rouge_level_finish(Clone)/Object_text/Text").GetComponent<Text>().text=gglmtdr;
+			string bulle = GameObject.Find("Global").GetComponent<Global>().ReadValue("bulle_rouge_finish_good"+j);
+			GameObject.Find("Rouge_level_finish(Clone)/Object_text/Text").GetComponent<Text>().text=bulle;
 			GOoxo.transform.SetParent(GameObject.Find("Background").transform);
 			GOoxo.transform.localScale=new Vector3(1f,1f,1f);
 
@@ -907,8 +907,8 @@ if(oxo=="Rouge"){
 					aleatoire=UnityEngine.Random.Range(1,7);
 				}
 				j=aleatoire;
-				string gglmtdr = GameObject.Find("Global").GetComponent<Global>().ReadValue("bulle_bleu_finish_good"+j);
-				GameObject.Find("Bleu_level_finish(Clone)/Object_text/Text").GetComponent<Text>().text=gglmtdr;
+				string bulle = GameObject.Find("Global").GetComponent<Global>().ReadValue("bulle_bleu_finish_good"+j);
+				GameObject.Find("Bleu_level_finish(Clone)/Object_text/Text").GetComponent<Text>().text=bulle;
 				GOoxo.transform.SetParent(GameObject.Find("Background").transform);
 				GOoxo.transform.localScale=new Vector3(1f,1f,1f);
 
@@ -942,8 +942,8 @@ if(oxo=="Vert"){
 					aleatoire=UnityEngine.Random.Range(1,7);
 				}
 				j=aleatoire;
-				string gglmtdr = GameObject.Find("Global").GetComponent<Global>().ReadValue("bulle_vert_finish_good"+j);
-				GameObject.Find("Vert_level_finish(Clone)/Object_text/Text").GetComponent<Text>().text=gglmtdr;
+				string bulle = GameObject.Find("Global").GetComponent<Global>().ReadValue("bulle_vert_finish_good"+j);
+				GameObject.Find("Vert_level_finish(Clone)/Object_text/Text").GetComponent<Text>().text=bulle;
 				GOoxo.transform.SetParent(GameObject.Find("Background").transform);
 				GOoxo.transform.localScale=new Vector3(1f,1f,1f);
 
