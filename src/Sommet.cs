@@ -78,11 +78,11 @@ public class Sommet : MonoBehaviour {
 				float string_length = resultat.GetComponent<Resultat>().resultatjoueur.Length;
 
 
-				GameObject foreground2 = GameObject.Find("/Background/Middleground/Scroll/Content/Forme1");
+				GameObject forme = GameObject.Find("/Background/Middleground/Scroll/Content/Forme1");
 				nom = this.ligne.GetComponent<ligne>().nom;
 				// Finds the edge of Forme1 whose two ends are the start and end vertices; if none
 				// matches, axe keeps its previous value.
-				foreach ( Transform child in foreground2.transform )
+				foreach ( Transform child in forme.transform )
 				{
 					string origine = child.GetComponent<lignevalid>().origine.name;
 					string arrivee = child.GetComponent<lignevalid>().arrivee.name;
@@ -393,8 +393,8 @@ public class Sommet : MonoBehaviour {
 				
 				this.ligne.GetComponent<ligne>().nom = name;
 				
-				GameObject foreground2 = GameObject.Find("/Background/Middleground/Scroll/Content/Forme1");
-				foreach ( Transform child in foreground2.transform )
+				GameObject forme = GameObject.Find("/Background/Middleground/Scroll/Content/Forme1");
+				foreach ( Transform child in forme.transform )
 				{
 					string origine = child.GetComponent<lignevalid>().origine.name;
 					string arrivee = child.GetComponent<lignevalid>().arrivee.name;

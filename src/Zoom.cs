@@ -98,8 +98,8 @@ public class Zoom : MonoBehaviour {
 			// The board's Scroll becomes the content of the new scroll view.
 			canvas.GetComponent<ScrollRect>().content = GameObject.Find("/Background/Middleground/Scroll/").GetComponent<RectTransform>();
 			
-			GameObject foreground = GameObject.Find ("/Background/Middleground/Scroll/Content");
-			Transform[] Enfants = foreground.GetComponentsInChildren<Transform>(); 
+			GameObject content = GameObject.Find ("/Background/Middleground/Scroll/Content");
+			Transform[] Enfants = content.GetComponentsInChildren<Transform>(); 
 	       	foreach (Transform Enfant in Enfants) 
 	       	{
 	            // Layer 9 moves the whole board to the zoomed view's layer; zoom out restores
@@ -166,8 +166,8 @@ public class Zoom : MonoBehaviour {
 			
 			GameObject.Find("Scroll").transform.position = new Vector3(0,GameObject.Find("Scroll").transform.position.y - RectTransformScroll.rect.height/2 * RectTransformScroll.localScale.y - (hauteur_max2.y*1.1f),0);
 			
-			GameObject foreground = GameObject.Find ("/Background/Middleground/Scroll/Content");
-			Transform[] Enfants = foreground.GetComponentsInChildren<Transform>(); 
+			GameObject content = GameObject.Find ("/Background/Middleground/Scroll/Content");
+			Transform[] Enfants = content.GetComponentsInChildren<Transform>(); 
 	       	foreach (Transform Enfant in Enfants) 
 	       	{
 	            Enfant.gameObject.layer = 0;

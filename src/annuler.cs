@@ -73,8 +73,8 @@ public class annuler : MonoBehaviour {
 			GameObject gms_resultat = GameObject.Find ("/Scripts/Resultat");
 			// The loop runs over the length of resultat while indexing resultatjoueur, so both
 			// arrays are expected to be the same length.
-			float resultatjoueu_lenght = gms_resultat.GetComponent<Resultat> ().resultat.Length;
-			for (int i = 0; i < resultatjoueu_lenght; i++) {
+			float longueur = gms_resultat.GetComponent<Resultat> ().resultat.Length;
+			for (int i = 0; i < longueur; i++) {
 				char[] delimit = { ',' };
 				// Entries are comma-separated with the line's axe first, for example "A3,..."
 				// matches a line whose axe is "A3".

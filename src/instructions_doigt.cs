@@ -29,8 +29,8 @@ public class instructions_doigt : MonoBehaviour {
 		line.SetVertexCount (2);
 		line.SetPosition (0, new Vector3 (-1.35f, -2.05f, -2f));
 	
-		Texture2D bleu=(Texture2D) Resources.Load("Background/instructions/Ligne_orange_instructions");
-		line.material.mainTexture =bleu;
+		Texture2D orange=(Texture2D) Resources.Load("Background/instructions/Ligne_orange_instructions");
+		line.material.mainTexture =orange;
 			// A zero Menu1.scale means unscaled; otherwise the finger's world position is divided
 			// by the scale to match the line's coordinates.
 			if (Menu1.scale != 0) {

@@ -186,23 +186,23 @@ public class instructions_fond : MonoBehaviour {
 			
 				
 			// Each text element is filled from the value stored in Global under the matching key.
-			string indice=GameObject.Find ("Global").GetComponent<Global>().ReadValue("instructions1");
-			GameObject.Find("Instructions1").GetComponent<Text>().text=indice;
+			string texte1=GameObject.Find ("Global").GetComponent<Global>().ReadValue("instructions1");
+			GameObject.Find("Instructions1").GetComponent<Text>().text=texte1;
 			
-			string indice2=GameObject.Find ("Global").GetComponent<Global>().ReadValue("instructions2");
-			GameObject.Find("Instructions2").GetComponent<Text>().text=indice2;
+			string texte2=GameObject.Find ("Global").GetComponent<Global>().ReadValue("instructions2");
+			GameObject.Find("Instructions2").GetComponent<Text>().text=texte2;
 			
-			string indice3=GameObject.Find ("Global").GetComponent<Global>().ReadValue("instructions3");
-			GameObject.Find("Instructions3").GetComponent<Text>().text=indice3;
+			string texte3=GameObject.Find ("Global").GetComponent<Global>().ReadValue("instructions3");
+			GameObject.Find("Instructions3").GetComponent<Text>().text=texte3;
 			
-			string indice4=GameObject.Find ("Global").GetComponent<Global>().ReadValue("instructions4");
-			GameObject.Find("Instructions4").GetComponent<Text>().text=indice4;
+			string texte4=GameObject.Find ("Global").GetComponent<Global>().ReadValue("instructions4");
+			GameObject.Find("Instructions4").GetComponent<Text>().text=texte4;
 			
-			string indice5=GameObject.Find ("Global").GetComponent<Global>().ReadValue("instructions5");
-			GameObject.Find("Instructions5").GetComponent<Text>().text=indice5;
+			string texte5=GameObject.Find ("Global").GetComponent<Global>().ReadValue("instructions5");
+			GameObject.Find("Instructions5").GetComponent<Text>().text=texte5;
 			
-			string indice6=GameObject.Find ("Global").GetComponent<Global>().ReadValue("instructions6");
-			GameObject.Find("Instructions6").GetComponent<Text>().text=indice6;
+			string texte6=GameObject.Find ("Global").GetComponent<Global>().ReadValue("instructions6");
+			GameObject.Find("Instructions6").GetComponent<Text>().text=texte6;
 			
 	}
 	

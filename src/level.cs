@@ -350,11 +350,11 @@ public class level : MonoBehaviour {
 	float total_degagement_x= largeur_ecran-nb_couleur*(largeur*0.8f);
 	float decalage_x=total_degagement_x/(nb_couleur+1);
 	decalage = decalage_x/10;
-	float pos_y=0f;
+	float depart_x=0f;
 	// Centres the row of buttons. With screen width 10, button width 1 and 5 buttons: gap 1, step
 	// 0.1, start 2.8, so pos_x starts at -1.8 and each button sits 0.9 further right (-1.8 … 1.8).
-	pos_y=decalage_x+9*decalage*(nb_couleur-1)/2; //la constante est l'espace entre chaque couleur en fonction de la largeur des couleurs
-	pos_x=-largeur_ecran/2+pos_y+largeur*0.8f/2;
+	depart_x=decalage_x+9*decalage*(nb_couleur-1)/2; //la constante est l'espace entre chaque couleur en fonction de la largeur des couleurs
+	pos_x=-largeur_ecran/2+depart_x+largeur*0.8f/2;
 	
 	int indice=1;
 	foreach (Transform co in couleur.transform){

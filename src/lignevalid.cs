@@ -106,16 +106,16 @@ public class lignevalid : MonoBehaviour {
 			Instantiate(lignesuivante,new Vector3(0,0,0),Quaternion.identity);
             // This find must run before the rename below, because it relies on the new copy still
             // carrying its clone name.
-            GameObject canvas = GameObject.Find("/Ligne(Clone)");
-            GameObject canvas2 = GameObject.Find("/Canvas(Clone)/ScrollView");
-            if (canvas2)
+            GameObject nouvelleligne = GameObject.Find("/Ligne(Clone)");
+            GameObject canvas = GameObject.Find("/Canvas(Clone)/ScrollView");
+            if (canvas)
             {
                 // The new line goes on layer 9 only when the scroll view canvas exists.
-                canvas.layer = 9;
+                nouvelleligne.layer = 9;
                }
-			canvas.transform.SetParent(foreground.transform);
-			canvas.transform.localPosition=new Vector3(0,0,0);
-			canvas.transform.name="Ligne";
+			nouvelleligne.transform.SetParent(foreground.transform);
+			nouvelleligne.transform.localPosition=new Vector3(0,0,0);
+			nouvelleligne.transform.name="Ligne";
 		}
 		
 	}

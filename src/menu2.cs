@@ -155,8 +155,8 @@ public class menu2 : MonoBehaviour
 			RectTransform scroll;
 			scroll = GameObject.Find("ScrollView").GetComponent<RectTransform>();
 			
-			float taille_scrollx = 0;
-			float taille_scrolly = 0;
+			float hauteur_contenu = 0;
+			float largeur_case = 0;
 			RectTransform scroll_contenu;
 			scroll_contenu = caseniveauvide.GetComponent<RectTransform>();
 			float largeur_panel = wid;
@@ -164,29 +164,29 @@ public class menu2 : MonoBehaviour
 			float space_width = largeur_panel - (4*(largeur_panel/4.5f));
 			float space_height = space_width / 5;
 			float nouveau_cadre_height =  space_height/1.5f;
-			float posiy;
+			float marge_x;
 			if (Menu1.scale!=0)
 			{
-				posiy = ((largeur_panel-4*(largeur_panel/4.5f*Menu1.scale))/2)+3*nouveau_cadre_height/2;
+				marge_x = ((largeur_panel-4*(largeur_panel/4.5f*Menu1.scale))/2)+3*nouveau_cadre_height/2;
 			}
 			else
 			{
-				posiy = space_height+3*nouveau_cadre_height*3/2;
+				marge_x = space_height+3*nouveau_cadre_height*3/2;
 			}
 			
 			// Four levels per row, so 10 levels give 3 rows.
 			float nombre = Mathf.Ceil(nombre_total_de_niveau/4);
-			taille_scrollx = (nombre * ((largeur_panel/4.5f*scroll_contenu.sizeDelta.y/scroll_contenu.sizeDelta.x) + nouveau_cadre_height));
-			taille_scrollx = taille_scrollx - nouveau_cadre_height;
+			hauteur_contenu = (nombre * ((largeur_panel/4.5f*scroll_contenu.sizeDelta.y/scroll_contenu.sizeDelta.x) + nouveau_cadre_height));
+			hauteur_contenu = hauteur_contenu - nouveau_cadre_height;
 			RectTransform contenu;
 			contenu = panel.GetComponent<RectTransform>();
 			
 			Vector3 screenPosition3 = Camera.main.ScreenToWorldPoint(new Vector3(0, Screen.height, 1));
 			// Content height is stretched only when the rows exceed the screen top; otherwise the
 			// panel keeps its size.
-			if (taille_scrollx>=screenPosition3.y){
-				taille_scrollx = -taille_scrollx+screenPosition3.y;
-				contenu.offsetMin = new Vector2(contenu.offsetMin.x,taille_scrollx);
+			if (hauteur_contenu>=screenPosition3.y){
+				hauteur_contenu = -hauteur_contenu+screenPosition3.y;
+				contenu.offsetMin = new Vector2(contenu.offsetMin.x,hauteur_contenu);
 			}
 			contenu.offsetMax = new Vector2(contenu.offsetMax.x,0);
 			
@@ -194,11 +194,11 @@ public class menu2 : MonoBehaviour
 			float posx;
 			if (Menu1.scale!=0)
 			{
-				posx = -largeur_panel/2+posiy+largeur_panel/9*Menu1.scale;
+				posx = -largeur_panel/2+marge_x+largeur_panel/9*Menu1.scale;
 			}
 			else
 			{
-				posx = -largeur_panel/2+posiy+largeur_panel/9;
+				posx = -largeur_panel/2+marge_x+largeur_panel/9;
 			}
 			
 			float posy = 0;
@@ -287,19 +287,19 @@ public class menu2 : MonoBehaviour
 				//CANVAS SCALE
 				if (Menu1.scale!=0)
 				{
-					taille_scrolly = case_img.rect.width*Menu1.scale;
+					largeur_case = case_img.rect.width*Menu1.scale;
 				}
 				else
 				{
-					taille_scrolly = case_img.rect.width;
+					largeur_case = case_img.rect.width;
 				}
-				posx = posx + taille_scrolly - nouveau_cadre_height;
+				posx = posx + largeur_case - nouveau_cadre_height;
 				
 				
 				// After four cells the column resets and y drops one row; the 0.1 slack absorbs
 				// float rounding.
-				if (posx>=(-largeur_panel/2+posiy+taille_scrolly/2)+4*(taille_scrolly-nouveau_cadre_height)-0.1f){
-					posx = -largeur_panel/2+posiy+taille_scrolly/2;
+				if (posx>=(-largeur_panel/2+marge_x+largeur_case/2)+4*(largeur_case-nouveau_cadre_height)-0.1f){
+					posx = -largeur_panel/2+marge_x+largeur_case/2;
 					posy = posy - nouveau_cadre + nouveau_cadre_height*2;
 				}
 			}

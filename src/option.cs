@@ -20,17 +20,17 @@ public class option : MonoBehaviour {
 		{
 			// Only the collider size matters here; the z of zero is never used.
 			hauteur_max = new Vector3(collider2D.bounds.size.x, collider2D.bounds.size.y, 0);
-			// Screen point (0,0) maps to the lower-left world corner, so negating x and adding
-			// half the size parks the panel just outside the top-left; dividing by Menu1.scale
+			// Screen point (0,0) maps to the lower-left world corner, so negating x and taking
+			// half the size parks the panel inside the bottom-right corner; dividing by Menu1.scale
 			// undoes a parent scale when one is set, and a scale of 0 skips the division.
-			Vector3 upperRight = Camera.main.ScreenToWorldPoint(new Vector3(0, 0, 1));
-			transform.position = new Vector3(-upperRight.x/Menu1.scale - hauteur_max.x / 2, upperRight.y/Menu1.scale + hauteur_max.y / 2, transform.position.z);
+			Vector3 ancre = Camera.main.ScreenToWorldPoint(new Vector3(0, 0, 1));
+			transform.position = new Vector3(-ancre.x/Menu1.scale - hauteur_max.x / 2, ancre.y/Menu1.scale + hauteur_max.y / 2, transform.position.z);
 		}
 		else 
 		{
 			hauteur_max = new Vector3(collider2D.bounds.size.x, collider2D.bounds.size.y, 0);
-			Vector3 upperRight = Camera.main.ScreenToWorldPoint(new Vector3(0, 0, 1));
-			transform.position = new Vector3(-upperRight.x - hauteur_max.x / 2, upperRight.y + hauteur_max.y / 2, transform.position.z);
+			Vector3 ancre = Camera.main.ScreenToWorldPoint(new Vector3(0, 0, 1));
+			transform.position = new Vector3(-ancre.x - hauteur_max.x / 2, ancre.y + hauteur_max.y / 2, transform.position.z);
 		}
 	}
 	

@@ -25,8 +25,8 @@ public class raz_score : MonoBehaviour {
 		if (gameObject == raz) 
 		{
 			hauteur_max = new Vector3(0, collider2D.bounds.size.y, 0);
-			Vector3 upperRight = Camera.main.ScreenToWorldPoint(new Vector3(0, 0, 1));
-			transform.position = new Vector3(transform.position.x, upperRight.y + hauteur_max.y / 2, transform.position.z);
+			Vector3 ancre = Camera.main.ScreenToWorldPoint(new Vector3(0, 0, 1));
+			transform.position = new Vector3(transform.position.x, ancre.y + hauteur_max.y / 2, transform.position.z);
 		}
 	}
 	
@@ -133,9 +133,9 @@ public class raz_score : MonoBehaviour {
 			foreach (Transform categorie in canvas.transform) 
 			{
 				
-				string canvas2 = categorie.name;
+				string nom_categorie = categorie.name;
 				
-				string[] cat = canvas2.Split('_');
+				string[] cat = nom_categorie.Split('_');
 				
 				int number = (int)Menu1_5.nombre_level_categorie[cat[1]];
 				

@@ -12,8 +12,8 @@ public class retour_menu1_5 : MonoBehaviour {
 	void Start() {
 	
 		hauteur_max = new Vector3(0, collider2D.bounds.size.y, 0);
-		Vector3 upperRight = Camera.main.ScreenToWorldPoint(new Vector3(0, 0, 1));
-		transform.position = new Vector3(transform.position.x, upperRight.y + hauteur_max.y / 2, transform.position.z);
+		Vector3 ancre = Camera.main.ScreenToWorldPoint(new Vector3(0, 0, 1));
+		transform.position = new Vector3(transform.position.x, ancre.y + hauteur_max.y / 2, transform.position.z);
 	}
 	
 	
