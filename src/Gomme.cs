@@ -16,14 +16,14 @@ public class Gomme : MonoBehaviour {
 			hauteur_max = new Vector3(collider2D.bounds.size.x, collider2D.bounds.size.y, 0);
 			//et enfin au place le bouton à la bonne place
 			Vector2 ancre = Camera.main.ScreenToWorldPoint(new Vector3(0, 0, 1));
-			((Transform)this.transform).position = new Vector3(0, ancre.y/Menu1.scale+(hauteur_max.y/2), this.transform.position.z);
+			this.transform.position = new Vector3(0, ancre.y/Menu1.scale+(hauteur_max.y/2), this.transform.position.z);
 		}
 		else
 		{
 			hauteur_max = new Vector3(collider2D.bounds.size.x, collider2D.bounds.size.y, 0);
 			//et enfin au place le bouton à la bonne place
 			Vector2 ancre = Camera.main.ScreenToWorldPoint(new Vector3(0, 0, 1));
-			((Transform)this.transform).position = new Vector3(0, ancre.y+(hauteur_max.y/2), this.transform.position.z);
+			this.transform.position = new Vector3(0, ancre.y+(hauteur_max.y/2), this.transform.position.z);
 			
 		}
 	}

@@ -201,7 +201,7 @@ public class Sommet : MonoBehaviour {
 					PlayerPrefs.DeleteKey(Application.loadedLevelName+axe);
 				}
 	
-				//Cr√©ation du trait valid
+				//Création du trait valid
 				Vector3 localscale = line1.transform.localScale; 	
 				
 				// The finished line moves under Valid; its scale is kept across the reparent and

@@ -143,7 +143,7 @@ public class hints : MonoBehaviour {
 			{
 			
 				son = GameObject.Find ("Audio2").GetComponent<AudioSource> ();
-				son.clip=(AudioClip)GameObject.Find("Audio2").GetComponent<sound2>().soundappjaune;		
+				son.clip=GameObject.Find("Audio2").GetComponent<sound2>().soundappjaune;		
 				son.Play ();
 				}
 				
@@ -199,7 +199,7 @@ public class hints : MonoBehaviour {
 			{
 				
 				son = GameObject.Find ("Audio2").GetComponent<AudioSource> ();
-				son.clip=(AudioClip)GameObject.Find("Audio2").GetComponent<sound2>().soundapprouge;		
+				son.clip=GameObject.Find("Audio2").GetComponent<sound2>().soundapprouge;		
 				son.Play ();
 				}
 				
@@ -249,7 +249,7 @@ public class hints : MonoBehaviour {
 			{
 			
 				son = GameObject.Find ("Audio2").GetComponent<AudioSource> ();
-				son.clip=(AudioClip)GameObject.Find("Audio2").GetComponent<sound2>().soundappbleu;		
+				son.clip=GameObject.Find("Audio2").GetComponent<sound2>().soundappbleu;		
 				son.Play ();
 				}
 				
@@ -303,7 +303,7 @@ public class hints : MonoBehaviour {
 				
 				
 				son = GameObject.Find ("Audio2").GetComponent<AudioSource> ();
-				son.clip=(AudioClip)GameObject.Find("Audio2").GetComponent<sound2>().soundappvert;		
+				son.clip=GameObject.Find("Audio2").GetComponent<sound2>().soundappvert;		
 				son.Play ();
 				}
 				
@@ -426,7 +426,7 @@ public class hints : MonoBehaviour {
 			if(PlayerPrefs.GetInt("audio")==1)
 			{
 				son = GameObject.Find ("Audio2").GetComponent<AudioSource> ();
-				son.clip=(AudioClip)GameObject.Find("Audio2").GetComponent<sound2>().soundbouton;		
+				son.clip=GameObject.Find("Audio2").GetComponent<sound2>().soundbouton;		
 				son.Play ();
 			}
 			

@@ -24,7 +24,7 @@ public class instruction : MonoBehaviour {
 		if(PlayerPrefs.GetInt("audio")==1)
 			{
 				son = GameObject.Find ("Audio2").GetComponent<AudioSource> ();
-				son.clip=(AudioClip)GameObject.Find("Audio2").GetComponent<sound2>().soundbouton;		
+				son.clip=GameObject.Find("Audio2").GetComponent<sound2>().soundbouton;		
 				son.Play ();
 			}
 		

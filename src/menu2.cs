@@ -67,7 +67,7 @@ public class menu2 : MonoBehaviour
 			float haut_ecran = Screen.height;
 			Vector3 fond = Camera.main.ScreenToWorldPoint(new Vector3(0,haut_ecran,1));
 			
-			anim = (Animation)GameObject.Find("menu").GetComponent<Animation>();
+			anim = GameObject.Find("menu").GetComponent<Animation>();
 			AnimationClip clip1 = new AnimationClip();
 			if (Menu1.scale!=0)
 			{
@@ -103,7 +103,7 @@ public class menu2 : MonoBehaviour
 					fond3 = Camera.main.ScreenToWorldPoint(new Vector3(0,haut_ecran,1));
 					case_titre_obj.transform.localScale = new Vector3(1,1,1);
 					
-					anim = (Animation)case_titre_obj.GetComponent<Animation>();
+					anim = case_titre_obj.GetComponent<Animation>();
 					AnimationClip clip3 = new AnimationClip();
 					if (Menu1.scale!=0)
 					{

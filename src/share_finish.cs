@@ -86,23 +86,21 @@ public class share_finish : MonoBehaviour {
 	/// Posts the finished level, numero, with the signed-in player's name and the category's name.
 	/// </summary>
 	public void partager() {
-				string name3 = GameObject.Find("Global").GetComponent<Global>().ReadValue("share_share_titrefinish");
+				string titre = GameObject.Find("Global").GetComponent<Global>().ReadValue("share_share_titrefinish");
 				
-				string name4 = "";
 				// The category key saved under "menu_cat" selects the localized category name in
 				// the message.
 				string menu_cat = PlayerPrefs.GetString("menu_cat");
 				
 				string nomcategorie = GameObject.Find("Global").GetComponent<Global>().ReadValue("categorie_" + menu_cat);
-				name4 = Pre_intro.fbname + " " + GameObject.Find("Global").GetComponent<Global>().ReadValue("share_share_textefinish") + " " + numero + " " + GameObject.Find("Global").GetComponent<Global>().ReadValue("share_share_textefinish2") + " " + nomcategorie;
+				string texte = Pre_intro.fbname + " " + GameObject.Find("Global").GetComponent<Global>().ReadValue("share_share_textefinish") + " " + numero + " " + GameObject.Find("Global").GetComponent<Global>().ReadValue("share_share_textefinish2") + " " + nomcategorie;
 				
-				string subject = name3;
 				FB.Feed(
 					"",
 					"https://play.google.com/store/apps/details?id=com.Cymelix.V3ck&hl=fr",
-					subject,
+					titre,
 					"V3CK",
-					name4,
+					texte,
 					"http://www.gamestudio.example/veck/images/icone.png",
 					"",
 					"",
